@@ -44,7 +44,7 @@ public class CollisionHandler : MonoBehaviour
    // Update is called once per frame
    public void Update()
    {
-      scorePoints.text = "Points: " + points.ToString();
+      scorePoints.text = "Points: " + gameControl.GetComponent<PointCounter>().points.ToString();
       
    }
    

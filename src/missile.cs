@@ -14,6 +14,7 @@ public class MISSILE : MonoBehaviour {
     {
     
         planePos = planerb.position;
+        movement = (planePos - rb.position).normalized;
     }
     
     void FixedUpdate()
