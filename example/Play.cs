@@ -104,7 +104,7 @@ public static class Play
         Set(music.AddComponent<wawawaa>(), "audi", music);
     }
 
-    static GameObject Body(string name, string tag, float x, float y)
+    public static GameObject Body(string name, string tag, float x, float y)
     {
         var body = new GameObject(name) { tag = tag };
         body.transform.position = new Vector3(x, y);
@@ -129,9 +129,9 @@ public static class Play
     {
         int frames = 1;
         Input.held.Clear();
+        var menu = World.objects.Select(o => o.GetComponent<Menu_Buttonss>()).FirstOrDefault(m => m != null);
         foreach (var word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
-            var menu = World.objects.Select(o => o.GetComponent<Menu_Buttonss>()).FirstOrDefault(m => m != null);
             if (int.TryParse(word, out int n)) frames = n;
             else if (word.Length == 1 && "adsw".Contains(word)) Input.held.Add(Enum.Parse<KeyCode>(word.ToUpper()));
             else if (word.StartsWith("mouse=") && word.Substring(6).Split(',') is [var x, var y]

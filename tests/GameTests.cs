@@ -22,9 +22,7 @@ public class GameTests
 
     static GameObject Body(float x, float y, string tag = "Missile", params Type[] scripts)
     {
-        var body = new GameObject(tag) { tag = tag };
-        body.transform.position = new Vector3(x, y);
-        body.AddComponent<Rigidbody2D>();
+        var body = Play.Body(tag, tag, x, y);
         foreach (var script in scripts) body.AddComponent(script);
         return body;
     }
