@@ -29,7 +29,10 @@ public class CollisionHandler : MonoBehaviour
       }
       else if (collision.gameObject.CompareTag("Missile") && gameObject.CompareTag("Missile")) {
             Destroy(gameObject);
-            missileTouched();
+            // Both missiles get this call: where both carry this handler, only one counts.
+            var other = collision.gameObject.GetComponent<CollisionHandler>();
+            if (other == null || GetInstanceID() < other.GetInstanceID())
+               missileTouched();
             Destroy(collision.gameObject);
       }
    }

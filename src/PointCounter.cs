@@ -28,10 +28,12 @@ public class PointCounter : MonoBehaviour
    public void OnCollisionEnter2D(Collision2D collision)
    {
       Debug.Log("skibid");
-      // Both missiles in a collision run this, so a single contact can add two points.
+      // Both missiles in a collision run this: where both carry a PointCounter, only one counts.
       if (collision.gameObject.CompareTag("Missile")&& gameObject.CompareTag("Missile"))
       {
-         missileTouched();
+         var other = collision.gameObject.GetComponent<PointCounter>();
+         if (other == null || GetInstanceID() < other.GetInstanceID())
+            missileTouched();
          Destroy(collision.gameObject);
       }
       else {

@@ -194,7 +194,7 @@ public class GameTests
             .Concat(Pair(70, "Toy", typeof(DestroyCollider), "Missile"))
             .Concat(Pair(80, "Missile", typeof(PointCounter), "Toy")).ToList();
         Frames(1);
-        Assert.Equal(2, counter.points);
+        Assert.Equal(1, counter.points);
         Assert.Empty(gone.Intersect(World.objects));
         Assert.Equal(kept.Count + 3, World.objects.Count);
     }
@@ -244,8 +244,8 @@ public class GameTests
         var copy = GameObject.Find("Missile(Clone)");
         copy.transform.position = GameObject.Find("Missile").transform.position + new Vector3(0, 0.5f);
         Frames(1);
-        Assert.Equal(2, GameObject.Find("PointCounter").GetComponent<PointCounter>().points);
-        Assert.Equal("Points: 2", GameObject.Find("PointCounter").GetComponent<Text>().text);
+        Assert.Equal(1, GameObject.Find("PointCounter").GetComponent<PointCounter>().points);
+        Assert.Equal("Points: 1", GameObject.Find("PointCounter").GetComponent<Text>().text);
         Assert.Null(GameObject.Find("Missile"));
     }
 }

@@ -13,6 +13,9 @@ namespace UnityEngine
 
     public class Object
     {
+        static int count;
+        readonly int id = ++count;
+        public int GetInstanceID() => id;
         public static void Destroy(Object obj) => World.destroyed.Add(obj);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
