@@ -20,13 +20,12 @@ public class UsingInstantiate : MonoBehaviour
 
      // Update is called once per frame
      void Update () {
-         time = time + Time.deltaTime*1;
+         time = time + Time.deltaTime;
          if (time > timedelay){
            // Resetting to 0 drops any time past the delay, so the spacing runs a little over one
            // second.
            time = 0;
-           Rigidbody2D rocketInstance =
-              Instantiate(rocketPrefab, spawn.position, spawn.rotation);
+           Instantiate(rocketPrefab, spawn.position, spawn.rotation);
         }
      }
 }
